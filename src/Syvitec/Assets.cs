@@ -221,7 +221,7 @@ namespace Syvitec
 
             birdBandBuff = new BuffDef
             {
-                name = "birdBandCooldown",
+                name = "birdBandReady",
                 iconPath = "textures/bufficons/texBuffElementalRingsReadyIcon",
                 buffColor = Color.green,
                 canStack = false,

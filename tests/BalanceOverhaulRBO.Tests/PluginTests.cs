@@ -71,7 +71,7 @@ public class PluginTests : IClassFixture<StartedPlugin>
     [Fact]
     public void BuffsAreRegisteredAtTheirIndices()
     {
-        Assert.Equal(new[] { "cobaltShieldArmor", "IceBarrier", "birdBandCooldown", "birdBandCooldown", "UtilityBeltCooldown", "KineticEmpowerment", "FuseCooldown", "GlassEyeCritBonus" },
+        Assert.Equal(new[] { "cobaltShieldArmor", "IceBarrier", "birdBandCooldown", "birdBandReady", "UtilityBeltCooldown", "KineticEmpowerment", "FuseCooldown", "GlassEyeCritBonus" },
             BuffAPI.Buffs.Select(b => b.name));
         var fields = new[] { Assets.cobaltShieldBuffIndex, Assets.iceBarrierBuffIndex, Assets.birdBandDebuffIndex, Assets.birdBandBuffIndex,
             Assets.utilityCooldownBuffIndex, Assets.kineticEmpowermentBuffIndex, Assets.fuseCooldownBuffIndex, Assets.glassEyeBuffIndex };
