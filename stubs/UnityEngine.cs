@@ -15,7 +15,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Only here so that the alias in SyvitecFixGodDamnIt.cs resolves.
+    /// Only here so that the alias in BalanceOverhaulRBO.cs resolves.
     /// </summary>
     public static class Random
     {
