@@ -19,8 +19,7 @@ namespace Syvitec {
         internal static string ConvertDecimalToPercent(float d) {
             // Multiplies by 100 with no rounding, so 0.25 gives "25%"; float error can show extra
             // digits, and ToString follows the current culture.
-            string percent = (d * 100).ToString() + "%";
-            return percent;
+            return (d * 100).ToString() + "%";
         }
     }
 
