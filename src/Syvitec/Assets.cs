@@ -610,14 +610,14 @@ namespace Syvitec
 
             // Bird Band
             string birdBandRegenDuration = BalanceOverhaulRBO.birdBandDurationPerStack.ToString() + " seconds";
-            string birdBandDebuff = BalanceOverhaulRBO.birdBandCooldown.ToString() + " seconds";
+            string birdBandCooldown = BalanceOverhaulRBO.birdBandCooldown.ToString() + " seconds";
             Languages.AddToken(birdBandPrefixName + "_NAME", "Syvitec's Band");
             Languages.AddToken(birdBandPrefixName + "_PICKUP", "High damage hits also make you Regenerative for a short duration. Recharges over time.");
             // The 400% threshold and the 10% per second figure are literal text here and are not
             // read from any setting, so changing those in the logic will not update this
             // description.
             Languages.AddToken(birdBandPrefixName + "_DESC", 
-                "Hits that deal more than 400% damage also make you Regenerative for " + birdBandRegenDuration + " (+ " + birdBandRegenDuration + " per stack), restoring 10% of your maximum health per second. Recharges every " + birdBandDebuff + ".");
+                "Hits that deal more than 400% damage also make you Regenerative for " + birdBandRegenDuration + " (+ " + birdBandRegenDuration + " per stack), restoring 10% of your maximum health per second. Recharges every " + birdBandCooldown + ".");
             Languages.AddToken(birdBandPrefixName + "_LORE", "");
 
             // AAAAAAAA Battery
